@@ -168,8 +168,8 @@ namespace Ixlelin.UserPanel {
       oZZQLite.Make();
       QueryRows oQueryRows = new QueryRows(Trans);
       oQueryRows.CommandText = oZZQLite.SQLStatement;
-      // This reader is capped at 10 rows on its own, separate from Restrict above.
-      oQueryRows.Top = 10;
+      // The reader is capped like Restrict above, at one row more than the requested page size.
+      oQueryRows.Top = objEventArgs.Top+1;
       oQueryRows.Open();
 
       Wxf oWxf = new Wxf();
@@ -469,7 +469,9 @@ namespace Ixlelin.UserPanel {
       objCondition = objRetrieveEntity.NewCondition();
       objCondition.Equals("CAT_CODE", _Entity.CAT_CODE);
       // Limits the lookup to rows this user may update. A row outside those rights comes back as
-      // DataNotFd, the same as a missing one.
+      // DataNotFd, the same as a missing one. Verify may have left TABLE_NAME on CLASSTM or
+      // UOMTBLM, so it is set back to CATRTBM first.
+      _DataPermission.TABLE_NAME = "CATRTBM";
       _DataPermission.UpdateCondition(objCondition);
 
       EntityObject objEntity = Trans.RetrieveEntity(objRetrieveEntity);
@@ -552,11 +554,11 @@ namespace Ixlelin.UserPanel {
       return _Entity;
     }
     /// <summary>
-    /// Returns false for null and true only when every character after trimming is a letter, a
-    /// digit, '_' or '.'.
+    /// Returns false for null or an empty name, and true only when every character after trimming
+    /// is a letter, a digit, '_' or '.'.
     /// </summary>
     private static bool IsColumnName(string _Name) {
-      if (_Name == null) {
+      if (_Name == null || _Name.Trim() == "") {
         return false;
       }
       foreach (char c in _Name.Trim()) {

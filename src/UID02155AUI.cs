@@ -75,9 +75,9 @@ namespace Ixlelin.UserPanel
 					this._XEventArgs.Data["LOOKUP_DATA"] = (this._UID02155AV.ZZLookup);
 					this._XEventArgs.Data["LOOKUP_COLUMN_NAME"] = ("CAT_CODE");
 					this._UID02155AV.ZZPanels["UID02155A", "lookup"] = this._UID02155AV.ZZLookup;       
-					// The lookup text is stored under "column" here too, so a later ACTIVETAB
-					// restores it as ZZWebOption.
-					this._UID02155AV.ZZPanels["UID02155A", "column"] = this._UID02155AV.ZZLookup;       
+					// The empty column choice is stored, so a later ACTIVETAB restores the CAT_CODE
+					// lookup.
+					this._UID02155AV.ZZPanels["UID02155A", "column"] = this._UID02155AV.ZZWebOption;       
 				}
 			}
 			else if (cDefined_Code == "PICKUP")
@@ -96,7 +96,7 @@ namespace Ixlelin.UserPanel
 				this._UID02155AV.ZZLookup = this._UID02155AV.ZZPanels["UID02155A","lookup"];
 				this._UID02155AV.ZZWebOption = this._UID02155AV.ZZPanels["UID02155A", "column"];
 				this._UID02155AV.ZZEventStage = (this._UID02155AV.ZZPanels["UID02155A", "stage"]);
-				this.oWebWxfPanel.VIEW_STATUS =( this._UID02155AV.ZZPanels.getVContexts("UID02155A", "view_status"));
+				this._UID02155AV.ZZWxfPanel.VIEW_STATUS =( this._UID02155AV.ZZPanels.getVContexts("UID02155A", "view_status"));
 				oEntity.CAT_CODE =(this._UID02155AV.ZZPanels["UID02104A", "XCAT_CODE"]);
 			}
 			// This runs for every code and overwrites any CAT_CODE set by PICKUP or ACTIVETAB with

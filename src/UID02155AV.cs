@@ -746,6 +746,17 @@ namespace Ixlelin.UserPanel
 			objWebPanels = value;
 		}
 	}
+	/// <summary>
+	/// The list panel that Render shows, so the action can restore its view status.
+	/// </summary>
+	public WebCellsPanel ZZWxfPanel {
+		get {
+			return _WebCellsPanel;
+		}
+		set {
+			_WebCellsPanel = value;
+		}
+	}
 	public string DbName {
 		get {
 			return _DbName;

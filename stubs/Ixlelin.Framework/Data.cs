@@ -119,7 +119,8 @@ namespace Dot.StreamObject
 
 		internal static string Quote(string column)
 		{
-			return string.Join(".", column.Trim().Split('.').Select(p => "\"" + p.Replace("\"", "\"\"") + "\""));
+			// Back quotes: a name that is no column is an error, never a string literal.
+			return string.Join(".", column.Trim().Split('.').Select(p => "`" + p.Replace("`", "``") + "`"));
 		}
 
 		private SqliteCommand Command(string sql, IList<object> values)
