@@ -197,12 +197,16 @@ namespace Dot.StreamObject
 				.Where(r => Convert.ToInt64(r[5]) > 0).OrderBy(r => Convert.ToInt64(r[5])).Select(r => (string)r[1]).ToList();
 		}
 
+		private static string SelectFrom(List<KeyValuePair<PropertyInfo, AttributeMapping>> map)
+		{
+			return "SELECT " + string.Join(", ", map.Select(m => Quote(m.Value.ColumnName))) + " FROM " + Quote(map[0].Value.TableName);
+		}
+
 		public List<EntityObject> RetrieveEntitys(CriteriaRetrieve criteria)
 		{
 			List<KeyValuePair<PropertyInfo, AttributeMapping>> map = EntityObject.Map(criteria.EntityType);
 			List<object> values = new List<object>();
-			string sql = "SELECT " + string.Join(", ", map.Select(m => Quote(m.Value.ColumnName))) + " FROM " + Quote(map[0].Value.TableName)
-				+ " WHERE " + criteria.Root.ToSql(values);
+			string sql = SelectFrom(map) + " WHERE " + criteria.Root.ToSql(values);
 			if (criteria.Orders.Count > 0)
 				sql += " ORDER BY " + string.Join(", ", criteria.Orders);
 			if (criteria.Top > 0)
@@ -236,8 +240,7 @@ namespace Dot.StreamObject
 		{
 			List<KeyValuePair<PropertyInfo, AttributeMapping>> map = EntityObject.Map(entity.GetType());
 			List<object> values = new List<object>();
-			string sql = "SELECT " + string.Join(", ", map.Select(m => Quote(m.Value.ColumnName))) + " FROM " + Quote(map[0].Value.TableName)
-				+ " WHERE " + KeyWhere(entity, map, values);
+			string sql = SelectFrom(map) + " WHERE " + KeyWhere(entity, map, values);
 			foreach (object[] row in Query(sql, values).Take(1))
 				entity.Fill(row, map);
 		}

@@ -122,8 +122,9 @@ namespace Ixlelin.Framework.UI
 		public string DbName { get; set; } = "";
 		public void AddObject(AComponent component) { Objects.Add(component); }
 		public void AuthObject(AComponent component) { AuthObjects.Add(component); }
+		internal List<VContexts> Depends = new List<VContexts>();
 		/// <summary>Dependencies are kept, not acted on.</summary>
-		public void AddXDepend(List<VContexts> depends) { }
+		public void AddXDepend(List<VContexts> depends) { Depends = depends; }
 	}
 
 	/// <summary>The stored entries of OPT_CODE.</summary>
