@@ -250,6 +250,8 @@ namespace Ixlelin.UserPanel
 			}
 			catch (Exception ex)
 			{
+				// Any other error is shown as well, so the page does not read as a success.
+				this._UID02155AV.Exceptions.Add(new Dot.StreamObject.LogisticException("UID02155A", ex.GetType().Name, ex.Message));
 				Dot.StreamObject.ZZTrace.Error(ZFILE_NAME, ex);
 				try
 				{

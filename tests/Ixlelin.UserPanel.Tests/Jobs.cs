@@ -106,6 +106,12 @@ namespace Ixlelin.UserPanel.Tests
 			string page = Screen.Post("ZZLiveBlock=L1&ZZEventArgs=UPDATE&Txt_CATRTBM_CAT_CODE=A1&Txt_CATRTBM_CLASS_CODE=RAW&Txt_CATRTBM_MIN_ORD=42");
 			Assert.Equal("U1", Screen.Value(page, "Txt_CATRTBM_UZCHG_USER"));
 			Assert.Equal("42 U1", Screen.Run("SELECT MIN_ORD || ' ' || ZCHG_USER FROM CATRTBM WHERE CAT_CODE = 'A1'"));
+
+			// A write that the database refuses is shown, not passed over as a success.
+			Screen.Run("CREATE TRIGGER Refuse BEFORE UPDATE ON CATRTBM BEGIN SELECT RAISE(ABORT, 'refused'); END");
+			page = Screen.Post("ZZLiveBlock=L1&ZZEventArgs=UPDATE&Txt_CATRTBM_CAT_CODE=A1&Txt_CATRTBM_CLASS_CODE=RAW&Txt_CATRTBM_MIN_ORD=43");
+			Assert.Matches("<li>UID02155A SqliteException [^<]*refused", page);
+			Assert.Equal("42", Screen.Run("SELECT MIN_ORD FROM CATRTBM WHERE CAT_CODE = 'A1'"));
 		}
 
 		[Fact]
