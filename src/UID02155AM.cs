@@ -186,11 +186,11 @@ namespace Ixlelin.UserPanel {
       while (!oQueryRows.EOF) {
         tmpPK_DATA = "";
         oWxf.AddNew();
-        int X001 = 0;
+        int iColumn = 0;
         foreach (AttributeMapping oAttributeMapping in oZZQLite.AttributeMappings) {
           // Values are read by position. The result columns must stay in the same order as
           // AttributeMappings, or values land under the wrong names and keys.
-          object objValue = oQueryRows[X001];
+          object objValue = oQueryRows[iColumn];
           oWxf[oAttributeMapping.Name] = objValue;
           oZZCOLUMN.getDefault(oAttributeMapping.TableName, oAttributeMapping.ColumnName);
           if (oZZCOLUMN.PK_COLUMN_BIT) {
@@ -203,7 +203,7 @@ namespace Ixlelin.UserPanel {
             // data.
             tmpPK_DATA += ZZGeneral.Base64Encoder(oAttributeMapping.ColumnName + "=" + objValue);
           }
-          X001 += 1;
+          iColumn += 1;
         }
         oWxf.PK_DATA = tmpPK_DATA;
         oWxf.Update();
@@ -279,11 +279,11 @@ namespace Ixlelin.UserPanel {
           // splits into an array.
           tmpLOOKUP_COLUMN_NAME += ";";
           char[] _Split = { ';' };
-          string[] oDatafFields = tmpLOOKUP_COLUMN_NAME.Split(_Split);
-          int XZ1;
+          string[] oColumnNames = tmpLOOKUP_COLUMN_NAME.Split(_Split);
+          int iColumn;
           string _LOOKUP_COLUMN_NAME;
-          for (XZ1 = 0; XZ1 < oDatafFields.Length; XZ1++) {
-            _LOOKUP_COLUMN_NAME = oDatafFields[XZ1];
+          for (iColumn = 0; iColumn < oColumnNames.Length; iColumn++) {
+            _LOOKUP_COLUMN_NAME = oColumnNames[iColumn];
             // Only names made of letters, digits, '_' and '.' reach Expression. Anything else is
             // skipped silently.
             if (!IsColumnName(_LOOKUP_COLUMN_NAME)) {
@@ -550,7 +550,7 @@ namespace Ixlelin.UserPanel {
       }
       return _Entity;
     }
-    public UID02155AE UserDefine(XEventArgs cMethod, UID02155AE _Entity) {
+    public UID02155AE UserDefine(XEventArgs objEventArgs, UID02155AE _Entity) {
       return _Entity;
     }
     /// <summary>
