@@ -219,7 +219,6 @@ namespace Ixlelin.UserPanel {
         _Entity.Exceptions.Add( new LogisticException("UID02155A", "NotAccessRight", "" ));
         return _Entity;
       }
-      List<UID02155AE> Outputs = new List<UID02155AE>();
 
       CriteriaRetrieve objRetrieveEntity = new CriteriaRetrieve(typeof(CATRTBMEntity));
       objRetrieveEntity.Top = objEventArgs.Top;
@@ -397,8 +396,6 @@ namespace Ixlelin.UserPanel {
         return _Entity;
       }
       CATRTBMEntity oCATRTBMEntity = new CATRTBMEntity();
-      ZZHDKeyLib _HDKeyLib = new ZZHDKeyLib();
-      _HDKeyLib.Trans = Trans;
 
       oCATRTBMEntity.CAT_CODE = _Entity.CAT_CODE;
       // Loads by key into the same object. Verified after this call means the code is already
@@ -478,7 +475,6 @@ namespace Ixlelin.UserPanel {
       if (objEntity != null) {
         CATRTBMEntity oCATRTBMEntity = (CATRTBMEntity)objEntity;
         if (oCATRTBMEntity.Verified) {
-          // Body
           oCATRTBMEntity.ZCHG_DATE = DateTime.Now;
           oCATRTBMEntity.ZCHG_USER = ZZLOGON_ID;
           oCATRTBMEntity.CLASS_CODE = _Entity.CLASS_CODE;

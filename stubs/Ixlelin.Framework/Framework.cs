@@ -44,11 +44,6 @@ namespace Ixlelin.Framework
 		}
 	}
 
-	public class ZZHDKeyLib
-	{
-		public StreamContext Trans { get; set; }
-	}
-
 	public class ZZCOLUMN
 	{
 		public StreamContext Trans { get; set; }
