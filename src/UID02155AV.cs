@@ -47,7 +47,7 @@ namespace Ixlelin.UserPanel
 	private WebCaption objCATRTBM_USECURITY_RIGHT = new WebCaption();
 	private WebCaption objCATRTBM_USTAGE_CODE = new WebCaption();
 	private WebHideBox objDATA_VFS_UXDIR_CODE = new WebHideBox();
-	 private  List<AComponent> _ZZCDFElect = new  List<AComponent>();
+	 private  List<AComponent> _CDFComponents = new  List<AComponent>();
 	private WebCaption objCATRTBM_XUID_CODE = new WebCaption();
 		
 		//******************  Constructor Section *****************************
@@ -61,27 +61,27 @@ namespace Ixlelin.UserPanel
 			// The code field always comes from the text box first. On the first request, with no
 			// postback, a non-empty lnk_CATRTBM_CAT_CODE request value replaces it. This lets a
 			// link open the screen on a given item.
-			_UID02155AEntity.CAT_CODE = _Convert.ToString(((AComponent)objCATRTBM_CAT_CODE).Text);
+			_UID02155AEntity.CAT_CODE = _Convert.ToString(objCATRTBM_CAT_CODE.Text);
 			// IsPostBack is tested against the empty string, so any non-empty status value counts
 			// as a postback and skips the request override.
 			if (_STATUS_DATA["IsPostBack"] == "" ) {
 				if (ZZGeneral.XRequest("lnk_CATRTBM_CAT_CODE") != "") {
 					_UID02155AEntity.CAT_CODE = ZZGeneral.XRequest("lnk_CATRTBM_CAT_CODE");
 				}
-			}			_UID02155AEntity.CAT_NAME01 = _Convert.ToString(((AComponent)objCATRTBM_CAT_NAME01).Text);
-			_UID02155AEntity.CLASS_CODE = _Convert.ToString(((AComponent)objCATRTBM_CLASS_CODE).Text);
-			_UID02155AEntity.MBC_CODE = _Convert.ToString(((AComponent)objCATRTBM_MBC_CODE).Text);
-			_UID02155AEntity.UOM_CODE = _Convert.ToString(((AComponent)objCATRTBM_UOM_CODE).Text);
-			_UID02155AEntity.UOM_ENG = _Convert.ToString(((AComponent)objCATRTBM_UOM_ENG).Text);
+			}			_UID02155AEntity.CAT_NAME01 = _Convert.ToString(objCATRTBM_CAT_NAME01.Text);
+			_UID02155AEntity.CLASS_CODE = _Convert.ToString(objCATRTBM_CLASS_CODE.Text);
+			_UID02155AEntity.MBC_CODE = _Convert.ToString(objCATRTBM_MBC_CODE.Text);
+			_UID02155AEntity.UOM_CODE = _Convert.ToString(objCATRTBM_UOM_CODE.Text);
+			_UID02155AEntity.UOM_ENG = _Convert.ToString(objCATRTBM_UOM_ENG.Text);
 			// The four quantity fields are float boxes converted to decimal. Their Decimal_Point
 			// is 0 in OnInit, so the form offers whole numbers.
-			_UID02155AEntity.LEAD_TM = _Convert.ToDecimal(((AComponent)objCATRTBM_LEAD_TM).Text);
-			_UID02155AEntity.MIN_ORD = _Convert.ToDecimal(((AComponent)objCATRTBM_MIN_ORD).Text);
-			_UID02155AEntity.MIN_STK = _Convert.ToDecimal(((AComponent)objCATRTBM_MIN_STK).Text);
-			_UID02155AEntity.PKG_ORD = _Convert.ToDecimal(((AComponent)objCATRTBM_PKG_ORD).Text);
+			_UID02155AEntity.LEAD_TM = _Convert.ToDecimal(objCATRTBM_LEAD_TM.Text);
+			_UID02155AEntity.MIN_ORD = _Convert.ToDecimal(objCATRTBM_MIN_ORD.Text);
+			_UID02155AEntity.MIN_STK = _Convert.ToDecimal(objCATRTBM_MIN_STK.Text);
+			_UID02155AEntity.PKG_ORD = _Convert.ToDecimal(objCATRTBM_PKG_ORD.Text);
 			// The backflush check box travels as text and is converted back to a boolean. getValue
 			// writes it out with ToString, so both directions must use the same text form.
-			_UID02155AEntity.BACK_FLUSH = _Convert.ToBoolean(((AComponent)objCATRTBM_BACK_FLUSH).Text);
+			_UID02155AEntity.BACK_FLUSH = _Convert.ToBoolean(objCATRTBM_BACK_FLUSH.Text);
 	}
 	 /// <summary>
 	 /// Copies the entity into the controls, the reverse of setValue. The security and audit
@@ -89,29 +89,29 @@ namespace Ixlelin.UserPanel
 	 /// </summary>
 	 public void getValue() 
 	{
-		((AComponent)objCATRTBM_CAT_CODE).Text = _Convert.ToString(_UID02155AEntity.CAT_CODE);
-		((AComponent)objCATRTBM_CAT_NAME01).Text = _Convert.ToString(_UID02155AEntity.CAT_NAME01);
-		((AComponent)objCATRTBM_CLASS_CODE).Text = _Convert.ToString(_UID02155AEntity.CLASS_CODE);
-		((AComponent)objCATRTBM_MBC_CODE).Text = _Convert.ToString(_UID02155AEntity.MBC_CODE);
-		((AComponent)objCATRTBM_UOM_CODE).Text = _Convert.ToString(_UID02155AEntity.UOM_CODE);
-		((AComponent)objCATRTBM_UOM_ENG).Text = _Convert.ToString(_UID02155AEntity.UOM_ENG);
-		((AComponent)objCATRTBM_LEAD_TM).Text = _Convert.ToString(_UID02155AEntity.LEAD_TM);
-		((AComponent)objCATRTBM_MIN_ORD).Text = _Convert.ToString(_UID02155AEntity.MIN_ORD);
-		((AComponent)objCATRTBM_MIN_STK).Text = _Convert.ToString(_UID02155AEntity.MIN_STK);
-		((AComponent)objCATRTBM_PKG_ORD).Text = _Convert.ToString(_UID02155AEntity.PKG_ORD);
-		((AComponent)objCATRTBM_BACK_FLUSH).Text = _Convert.ToString(_UID02155AEntity.BACK_FLUSH);
+		objCATRTBM_CAT_CODE.Text = _Convert.ToString(_UID02155AEntity.CAT_CODE);
+		objCATRTBM_CAT_NAME01.Text = _Convert.ToString(_UID02155AEntity.CAT_NAME01);
+		objCATRTBM_CLASS_CODE.Text = _Convert.ToString(_UID02155AEntity.CLASS_CODE);
+		objCATRTBM_MBC_CODE.Text = _Convert.ToString(_UID02155AEntity.MBC_CODE);
+		objCATRTBM_UOM_CODE.Text = _Convert.ToString(_UID02155AEntity.UOM_CODE);
+		objCATRTBM_UOM_ENG.Text = _Convert.ToString(_UID02155AEntity.UOM_ENG);
+		objCATRTBM_LEAD_TM.Text = _Convert.ToString(_UID02155AEntity.LEAD_TM);
+		objCATRTBM_MIN_ORD.Text = _Convert.ToString(_UID02155AEntity.MIN_ORD);
+		objCATRTBM_MIN_STK.Text = _Convert.ToString(_UID02155AEntity.MIN_STK);
+		objCATRTBM_PKG_ORD.Text = _Convert.ToString(_UID02155AEntity.PKG_ORD);
+		objCATRTBM_BACK_FLUSH.Text = _Convert.ToString(_UID02155AEntity.BACK_FLUSH);
 
-		((AComponent)objCATRTBM_USECURITY_CODE1).Text = _UID02155AEntity.USECURITY_CODE1;
-		((AComponent)objCATRTBM_USECURITY_CODE2).Text = _UID02155AEntity.USECURITY_CODE2;
-		((AComponent)objCATRTBM_USECURITY_CODE3).Text = _UID02155AEntity.USECURITY_CODE3;
-		((AComponent)objCATRTBM_USECURITY_CODE4).Text = _UID02155AEntity.USECURITY_CODE4;
-		((AComponent)objCATRTBM_USECURITY_CODE5).Text = _UID02155AEntity.USECURITY_CODE5;
-		((AComponent)objCATRTBM_USECURITY_CODE6).Text = _UID02155AEntity.USECURITY_CODE6;
-		((AComponent)objCATRTBM_USECURITY_RIGHT).Text = _UID02155AEntity.USECURITY_RIGHT.ToString();
-		((AComponent)objCATRTBM_UZADD_DATE).Text = _UID02155AEntity.UZADD_DATE;
-		((AComponent)objCATRTBM_UZADD_USER).Text = _UID02155AEntity.UZADD_USER;
-		((AComponent)objCATRTBM_UZCHG_DATE).Text = _UID02155AEntity.UZCHG_DATE;
-		((AComponent)objCATRTBM_UZCHG_USER).Text = _UID02155AEntity.UZCHG_USER;
+		objCATRTBM_USECURITY_CODE1.Text = _UID02155AEntity.USECURITY_CODE1;
+		objCATRTBM_USECURITY_CODE2.Text = _UID02155AEntity.USECURITY_CODE2;
+		objCATRTBM_USECURITY_CODE3.Text = _UID02155AEntity.USECURITY_CODE3;
+		objCATRTBM_USECURITY_CODE4.Text = _UID02155AEntity.USECURITY_CODE4;
+		objCATRTBM_USECURITY_CODE5.Text = _UID02155AEntity.USECURITY_CODE5;
+		objCATRTBM_USECURITY_CODE6.Text = _UID02155AEntity.USECURITY_CODE6;
+		objCATRTBM_USECURITY_RIGHT.Text = _UID02155AEntity.USECURITY_RIGHT.ToString();
+		objCATRTBM_UZADD_DATE.Text = _UID02155AEntity.UZADD_DATE;
+		objCATRTBM_UZADD_USER.Text = _UID02155AEntity.UZADD_USER;
+		objCATRTBM_UZCHG_DATE.Text = _UID02155AEntity.UZCHG_DATE;
+		objCATRTBM_UZCHG_USER.Text = _UID02155AEntity.UZCHG_USER;
 	}
     /// <summary>
     /// Builds the whole screen for one request. Trans, the captions and the live-block settings are
@@ -465,12 +465,12 @@ namespace Ixlelin.UserPanel
 			// ORDINAL is used directly as the form Index, so its value decides where the field
 			// falls among the fixed fields numbered 102000 to 117000.
 			objAComponent.Index = objVContext.getInteger("ORDINAL");
-			objAComponent.NEW_LINE = true; ;
+			objAComponent.NEW_LINE = true;
 			objAComponent.NEW_CELL = true;
 			objAComponent.LINE_REVEAL = false;
-			// The controls are also kept in _ZZCDFElect, so they can still be reached after being
+			// The controls are also kept in _CDFComponents, so they can still be reached after being
 			// handed to the form.
-			_ZZCDFElect.Add(objAComponent);
+			_CDFComponents.Add(objAComponent);
 			oXForm.AddObject(objAComponent);
 		}
 		// Fields of Security
