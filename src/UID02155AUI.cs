@@ -277,7 +277,6 @@ namespace Ixlelin.UserPanel
 		{
 			_UID02155AV.OnInit(objHttpContext);
 			base.DbName = (this._UID02155AV.DbName);
-			base.DbName = (this._UID02155AV.DbName);
 			base.ZZEventArgs = (this._UID02155AV.ZZEventArgs);
 			base.ZZVIEW_STATUS_CODE = this._UID02155AV.ZZVIEW_STATUS_CODE;
 			this._UID02155AM.ZZLOGON_ID = this._UID02155AV.ZZLOGON_ID;
